@@ -1,0 +1,23 @@
+#region
+
+using System;
+using System.Windows.Forms;
+
+#endregion
+
+namespace QJVideo
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FrmQJVideo());
+        }
+    }
+}
