@@ -2,6 +2,7 @@
 
 using System;
 using System.Windows.Forms;
+using PluginFramework;
 
 #endregion
 
@@ -17,7 +18,12 @@ namespace QJVideo
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FrmQJVideo());
+            // 宿主程序的工作: 设置App, 加载控件, 关闭时释放
+            FrmQJVideo frmQJVideo = new FrmQJVideo();
+            frmQJVideo.App = new HostApplication();
+            frmQJVideo.InitControl();
+            frmQJVideo.FormClosed += delegate { frmQJVideo.ReleaseControl(); };
+            Application.Run(frmQJVideo);
         }
     }
 }
