@@ -3,7 +3,7 @@
 # bash run.sh start: the same set-up, then starts QJVideo (under Xvfb where no display is set).
 set -e
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
+export MONO_IOMAP=all PGOPTIONS=--client-min-messages=warning
 PATH=$PATH:$(echo /usr/lib/postgresql/*/bin | tr ' ' ':')
 if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null || ! command -v initdb >/dev/null; then
     apt-get update
