@@ -123,7 +123,7 @@ namespace QJVideo
           
             // Places the message box about 130 px left of the control's centre, in screen
             // coordinates.
-            Point pMessage = PointToScreen(new Point(Left + Width / 2  -130, Top + Height / 2 ));
+            Point pMessage = PointToScreen(new Point(Width / 2  -130, Height / 2 ));
 
             try
             {

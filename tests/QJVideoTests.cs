@@ -2,6 +2,7 @@
 
 using System;
 using System.Configuration;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -103,15 +104,17 @@ namespace QJVideo.Tests
             Pick("9001");
             string strInfo = ClickSnap();
             Assert.StartsWith("抓图成功，图片保存路径为：", strInfo);
+            // The message stands 130 px left of the view's centre, wherever the view is placed.
+            Assert.Equal(View().PointToScreen(new Point(View().Width / 2 - 130, View().Height / 2)), AlarmSure.Instance.Location);
             string strPath = strInfo.Substring(strInfo.IndexOf('：') + 1);
-            byte[] jpeg = File.ReadAllBytes(strPath);
-            Assert.Equal(new byte[] { 0xFF, 0xD8 }, jpeg.Take(2));
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, File.ReadAllBytes(strPath).Take(2));
 
             m_frmQJVideo.CloseVideoQJ();
-            int nFiles = Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(strPath.Replace('\\', '/')))).Length;
+            string strFolder = Path.GetDirectoryName(strPath.Replace('\\', '/'));
+            int nFiles = Directory.GetFiles(strFolder).Length;
             strInfo = ClickSnap();
             Assert.EndsWith("抓图失败，请重试！", strInfo);
-            Assert.Equal(nFiles, Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(strPath.Replace('\\', '/')))).Length);
+            Assert.Equal(nFiles, Directory.GetFiles(strFolder).Length);
         }
 
         [Fact]
