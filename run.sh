@@ -27,6 +27,7 @@ if [ "$1" = start ]; then
 fi
 dotnet build tests/QJVideo.Tests.csproj -c Release -nologo -v q
 runner=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
+rm -f tests/bin/results.xml
 xvfb-run -a mono "$runner" tests/bin/Release/net48/QJVideo.Tests.dll -noshadow -parallel none -xml tests/bin/results.xml || true
 passed=$(grep -o 'passed="[0-9]*"' tests/bin/results.xml | head -1 | tr -dc 0-9)
 failed=$(grep -o 'failed="[0-9]*"' tests/bin/results.xml | head -1 | tr -dc 0-9)
