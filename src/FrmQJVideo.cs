@@ -29,8 +29,8 @@ namespace QJVideo
     
         private IContainer components = null;
         /// <summary>
-        /// Calls AddGroupAndVideo here, so InitControl calls it again on the same FrmGroup, adding
-        /// its handlers a second time.
+        /// Calls AddGroupAndVideo here; InitControl calls it again on the same FrmGroup, whose
+        /// handlers are added only once.
         /// </summary>
         public FrmQJVideo()
         {
@@ -39,8 +39,8 @@ namespace QJVideo
             AddGroupAndVideo();
         }
         /// <summary>
-        /// Creates the embedded group form only once. The event subscriptions and the panel add
-        /// still run on every call, so each repeat adds another handler per event.
+        /// Creates the embedded group form and subscribes its events only once. The panel add
+        /// still runs on every call, which leaves the form in the panel once.
         /// </summary>
         private void AddGroupAndVideo()
         {
@@ -52,11 +52,11 @@ namespace QJVideo
                     Dock = DockStyle.Fill,
                     FormBorderStyle = FormBorderStyle.None
                 };
-            }
             
-            frmCamGroup.eventGetCamGroup += onGetGroupInfo;
-            frmCamGroup.eventClearAndReMarkQJ += onClearAndReMarkQJ;
-            frmCamGroup.eventClearMarkQJ += onClearMarkQJ;
+                frmCamGroup.eventGetCamGroup += onGetGroupInfo;
+                frmCamGroup.eventClearAndReMarkQJ += onClearAndReMarkQJ;
+                frmCamGroup.eventClearMarkQJ += onClearMarkQJ;
+            }
             panelGroup.Controls.Add(frmCamGroup);
             // The view returned here is the one GetPlayControl hands out, so it must be fetched
             // after the group form exists.

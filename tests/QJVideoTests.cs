@@ -86,6 +86,10 @@ namespace QJVideo.Tests
             Pick("9001");
             Assert.StartsWith("播放 组:9001 摄像机:11$球机;12$枪机;", VideoText());
             Assert.Equal("标注摄像机:11,12", MapText());
+            // The constructor and InitControl both join the group form: its map handlers stand once each.
+            FrmGroup frmGroup = (FrmGroup)View().Parent;
+            Assert.Single(frmGroup.eventClearAndReMarkQJ.GetInvocationList());
+            Assert.Single(frmGroup.eventClearMarkQJ.GetInvocationList());
 
             Pick("9002");
             Assert.StartsWith("播放 组:9002 摄像机:21$球机;", VideoText());
