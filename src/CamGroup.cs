@@ -139,10 +139,10 @@ namespace QJVideo
                 dbReader = dbOperation.GetDBDataReader(sql);
                 while (dbReader.Read())
                 {
-                    CamGroupItem campline = new CamGroupItem();
-                    campline.CamId = System.Convert.ToInt32(dbReader["CamID"]);
-                    campline.CamType = System.Convert.ToString(dbReader["Type"]);
-                    lstCamGroupItems.Add(campline);
+                    CamGroupItem camGroupItem = new CamGroupItem();
+                    camGroupItem.CamId = System.Convert.ToInt32(dbReader["CamID"]);
+                    camGroupItem.CamType = System.Convert.ToString(dbReader["Type"]);
+                    lstCamGroupItems.Add(camGroupItem);
                 }
 
             }

@@ -64,11 +64,11 @@ namespace QJVideo
         /// </summary>
         public CamGroup FindByName(string Name)
         {
-            foreach (CamGroup player in list)
+            foreach (CamGroup camGroup in list)
             {
-                if (player.Name == Name)
+                if (camGroup.Name == Name)
                 {
-                    return player;
+                    return camGroup;
                 }
             }
             return null;

@@ -66,11 +66,11 @@ namespace QJVideo
         /// </summary>
         public CamGroupItem FindById(int id)
         {
-            foreach (CamGroupItem player in list)
+            foreach (CamGroupItem item in list)
             {
-                if (player.CamId == id)
+                if (item.CamId == id)
                 {
-                    return player;
+                    return item;
                 }
             }
             return null;
