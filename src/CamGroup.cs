@@ -1,8 +1,3 @@
-#region
-
-
-#endregion
-
 namespace QJVideo
 {
     public class CamGroup
