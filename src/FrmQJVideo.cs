@@ -149,7 +149,6 @@ namespace QJVideo
             if (camgroup != null)
             {
                 string infoGroup = "";
-                CamGroupItemCollection lstItems = camgroup.GroupItem;
                 foreach (CamGroupItem item in camgroup.GroupItem.List)
                 {
                     int camid = item.CamId;

@@ -94,12 +94,7 @@ namespace QJVideo
         }
         public Boolean PlayVideoQJ()
         {
-            Boolean bRet = false;
-            if (m_playerQJ.PlayQJVideo() == true)
-            {
-                bRet = true;
-            }
-            return bRet;
+            return m_playerQJ.PlayQJVideo();
         }
 
         public void StopVideoQJ()
@@ -141,9 +136,6 @@ namespace QJVideo
             }
             AlarmSure.Instance.Init(strInfo, pMessage);
             AlarmSure.Instance.ShowDialog();
-           
-            return;
-
         }
 
 
